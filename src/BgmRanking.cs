@@ -1,0 +1,21 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class BgmRanking : MonoBehaviour {
+
+    //Criのオーディオソースを格納する変数
+    private CriAtomSource _Audio;
+
+    // ▼　BGM停止の処理
+    public void RankingBgmStop()
+    {
+        //　シーンをまたがずbgmを鳴らすためのキーを上げる
+        PlayerPrefs.SetInt("TitleShopBgmKey", 1);
+
+        //オーディオソースの取得
+        _Audio = gameObject.GetComponent<CriAtomSource>();
+
+        //停止
+        _Audio.Stop();
+    }
+}

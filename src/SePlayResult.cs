@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class SePlayResult : MonoBehaviour {
+
+    public void EventResultSe()
+    {
+        CriAtomSource _Se = (CriAtomSource)this.GetComponent("CriAtomSource");
+
+        _Se.Play();
+    }
+}
