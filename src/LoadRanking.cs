@@ -258,7 +258,7 @@ public class LoadRanking : MonoBehaviour
                 UnityEngine.PlayerPrefs.SetInt("GetAllAvatypeKey7", listAvaType[6]);
                 UnityEngine.PlayerPrefs.SetString("GetAllScereKey8", setRanking8);
                 UnityEngine.PlayerPrefs.SetString("GetAllPlayerKey8", setName8);
-                UnityEngine.PlayerPrefs.SetInt("GetAllAvatypeKey18", listAvaType[7]);
+                UnityEngine.PlayerPrefs.SetInt("GetAllAvatypeKey8", listAvaType[7]);
                 UnityEngine.PlayerPrefs.SetString("GetAllScereKey9", setRanking9);
                 UnityEngine.PlayerPrefs.SetString("GetAllPlayerKey9", setName9);
                 UnityEngine.PlayerPrefs.SetInt("GetAllAvatypeKey9", listAvaType[8]);

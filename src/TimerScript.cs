@@ -29,10 +29,7 @@ public class TimerScript : MonoBehaviour
         timerText = GetComponentInChildren<Text>();
     }
 
-    /// <summary>
-    /// Unity does not call this each frame on its own; it runs only when invoked by name.
-    /// </summary>
-    void aonUpdate()
+    void Update()
     {
         //合計時間＝分数＊60＋秒数
         totalTime = minute * 60 + seconds;

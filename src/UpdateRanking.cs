@@ -250,9 +250,8 @@ public class UpdateRanking : MonoBehaviour {
 
                 PlayerPrefs.SetString ("GetAllScereKey8", Hiscore8);
                 PlayerPrefs.SetString ("GetAllPlayerKey8", Hiname8);
-                // This key is read by whatever shows the rank-8 outfit. The reader and this writer
-                // must spell it the same way.
-                PlayerPrefs.SetInt("GetAllAvatypeKey18",AvatypeList[7]);
+                // RankingAvaType reads the rank-8 outfit from this key.
+                PlayerPrefs.SetInt("GetAllAvatypeKey8",AvatypeList[7]);
 
                 PlayerPrefs.SetString ("GetAllScereKey9", Hiscore9);
                 PlayerPrefs.SetString ("GetAllPlayerKey9", Hiname9);
