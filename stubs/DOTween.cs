@@ -71,7 +71,7 @@ namespace DG.Tweening
                 begin();
             }
             elapsed += dt;
-            apply(duration > 0 ? Math.Min(elapsed / duration, 1f) : 1f);
+            apply(Math.Min(elapsed / duration, 1f));
             return elapsed < duration;
         }
     }

@@ -118,19 +118,13 @@ namespace UnityEngine
             }
         }
 
+        // Calls the method of that name on every behaviour of the object; a missing one is skipped.
         internal static void Send(GameObject o, string methodName, object value, SendMessageOptions options)
         {
-            bool received = false;
             foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour>().ToList())
             {
                 MethodInfo m = Method(b.GetType(), methodName);
-                if (m == null) continue;
-                received = true;
-                Invoke(b, m, m.GetParameters().Length == 0 ? null : new[] { value });
-            }
-            if (!received && options == SendMessageOptions.RequireReceiver)
-            {
-                Debug.Log("SendMessage " + methodName + " has no receiver!");
+                if (m != null) Invoke(b, m, m.GetParameters().Length == 0 ? null : new[] { value });
             }
         }
 

@@ -7,11 +7,11 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts from a fresh engine and lays its scene out as Unity would load it.
+/// Each test starts from a cleared engine and lays its scene out as Unity would load it.
 /// </summary>
-public abstract class Scene
+public abstract class EngineTest
 {
-    protected Scene()
+    protected EngineTest()
     {
         Engine.Clear();
     }
@@ -26,6 +26,23 @@ public abstract class Scene
         {
             typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(t).Invoke(o, null);
         }
+        return o;
+    }
+
+    /// <summary>
+    /// A script on a new GameObject, after the components it needs.
+    /// </summary>
+    protected static T Make<T>(string name, params Type[] before) where T : Component, new() =>
+        Obj(name, before).AddComponent<T>();
+
+    /// <summary>
+    /// A new GameObject put into a field of a script, as the scene's reference; active or not.
+    /// </summary>
+    protected static GameObject Put(object script, string field, bool active, params Type[] components)
+    {
+        GameObject o = Obj(field, components);
+        o.SetActive(active);
+        Engine.Set(script, field, o);
         return o;
     }
 
