@@ -80,7 +80,7 @@ namespace UnityEngine
 
         // The physics reports that another collider touched this object's trigger.
         public static void Touch(GameObject target, Collider2D other) =>
-            Send(target, "OnTriggerEnter2D", other, SendMessageOptions.DontRequireReceiver);
+            Send(target, "OnTriggerEnter2D", other);
 
         internal static void LoadScene(string sceneName)
         {
@@ -119,7 +119,7 @@ namespace UnityEngine
         }
 
         // Calls the method of that name on every behaviour of the object; a missing one is skipped.
-        internal static void Send(GameObject o, string methodName, object value, SendMessageOptions options)
+        internal static void Send(GameObject o, string methodName, object value)
         {
             foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour>().ToList())
             {

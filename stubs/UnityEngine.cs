@@ -101,8 +101,9 @@ namespace UnityEngine
             return found;
         }
 
+        // A missing method is silent, as with DontRequireReceiver, the only option the scripts pass.
         public void SendMessage(string methodName, object value, SendMessageOptions options) =>
-            Engine.Send(gameObject, methodName, value, options);
+            Engine.Send(gameObject, methodName, value);
     }
 
     public class MonoBehaviour : Component
@@ -252,7 +253,7 @@ namespace UnityEngine
 
     public class Collider2D : Component { }
 
-    public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+    public enum SendMessageOptions { DontRequireReceiver }
 
     public class WaitForSeconds
     {
