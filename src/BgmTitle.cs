@@ -56,6 +56,6 @@ public class BgmTitle : MonoBehaviour {
     // ゲームシーン盛んれールに遷移したとき
     public void TitleBgmStop()
     {
-        Destroy(instance);
+        Destroy(instance.gameObject);
     }
 }

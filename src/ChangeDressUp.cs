@@ -41,8 +41,10 @@ public class ChangeDressUp : MonoBehaviour {
         // The other two outfit buttons are shown again so the player can switch outfits directly.
         _DressUpButton03.SetActive(true);
 
-        // Back buttons for other outfits are left as they were.
+        // Its back button is shown and those of the other outfits are hidden.
         _BackButton01.SetActive(true);
+        _BackButton02.SetActive(false);
+        _BackButton03.SetActive(false);
 
         // UpdateRanking sends this value with the high score.
         PlayerPrefs.SetInt("AvaTypeKey",1);
@@ -55,6 +57,8 @@ public class ChangeDressUp : MonoBehaviour {
         _DressUpButton03.SetActive(true);
 
         _BackButton02.SetActive(true);
+        _BackButton01.SetActive(false);
+        _BackButton03.SetActive(false);
         
         PlayerPrefs.SetInt("AvaTypeKey",2);
         Debug.Log("衣装2に着せ替えました");
@@ -66,6 +70,8 @@ public class ChangeDressUp : MonoBehaviour {
         _DressUpButton03.SetActive(false);
 
         _BackButton03.SetActive(true);
+        _BackButton01.SetActive(false);
+        _BackButton02.SetActive(false);
         
         PlayerPrefs.SetInt("AvaTypeKey",3);
         Debug.Log("衣装3に着せ替えました");

@@ -156,8 +156,8 @@ public class LoadRanking : MonoBehaviour
                         obj["HighScore"] = PlayRanking;                //ハイスコアの書き換え
                         obj["AvaterType"] = AvaType;                    //衣装の書き換え
                         obj.SaveAsync();                                //データベースに保存
-                        // The slider is nudged only when a row is raised; Update supplies the rest
-                        // of the fill.
+                        // The slider is nudged only when a row is raised; the ranking read fills
+                        // the rest.
                         Slider.value += 0.005f;
                     }
                 }
@@ -203,7 +203,6 @@ public class LoadRanking : MonoBehaviour
                 List<string> listName = new List<string>();
                 List<int> listHighScore = new List<int>();
                 List<int> listAvaType = new List<int>();
-                // The fixed indexes 0 through 8 below expect nine returned rows.
                 for (int i = 0; i < objList.Count; ++i)
                 {
                     string getName = Convert.ToString(objList[i]["UserName"]);
@@ -214,6 +213,13 @@ public class LoadRanking : MonoBehaviour
                     listHighScore.Add(getScore);        //Sリストに値を追加
                     listAvaType.Add(getAvatarType);     //Aリストに値を追加
 
+                }
+                // Fewer than nine rows leave the lower ranks blank, with a score of 0.
+                while (listName.Count < 9)
+                {
+                    listName.Add("");
+                    listHighScore.Add(0);
+                    listAvaType.Add(0);
                 }
                 string setRanking1 = Convert.ToString(listHighScore[0]);        //ランキング
                 string setName1 = Convert.ToString(listName[0]);             //名前
@@ -262,15 +268,15 @@ public class LoadRanking : MonoBehaviour
                 UnityEngine.PlayerPrefs.SetString("GetAllScereKey9", setRanking9);
                 UnityEngine.PlayerPrefs.SetString("GetAllPlayerKey9", setName9);
                 UnityEngine.PlayerPrefs.SetInt("GetAllAvatypeKey9", listAvaType[8]);
-                Slider.value += 0.005f;                                             //スライダーの値をアップ
             }
+            Slider.value = 1.0f;                                                    //スライダーの値をアップ
         });
     }
 
     /// <summary>
     /// Runs every frame while this component is enabled, whether or not onRanking was called. The
-    /// bar grows 0.01 per frame, about 100 frames to full, so the scene change is paced by frames,
-    /// not by the requests finishing.
+    /// bar grows 0.01 per frame to about 1; the end of the ranking read fills it, and the scene
+    /// changes on the next frame.
     /// </summary>
     void Update ()
     {

@@ -41,10 +41,8 @@ public class LoginBonusScript : MonoBehaviour
             Debug.Log("ログインボーナスは無しです");
         }
         else{
-            // The date is saved here, before the coroutine's delayed grant runs.
+            // The date is saved with the ticket, after the delayed grant.
             StartCoroutine(LoginBonus());
-            //日付を更新
-            PlayerPrefs.SetInt("LastLoginKey",_TodayInt);
         }
     }
     //ログインボーナスメソッド-----------------------------------------------------
@@ -60,6 +58,8 @@ public class LoginBonusScript : MonoBehaviour
         _ItemTicket++;
         //所持チケット数を保存---------------------------------------------------
         PlayerPrefs.SetInt("ItemTicketKey",_ItemTicket);
+        //日付を更新
+        PlayerPrefs.SetInt("LastLoginKey",_TodayInt);
         Debug.Log("所持チケット数：" + _ItemTicket + "枚");
     }
     //ログインボーナス閉じるメソッド-------------------------------------------------

@@ -50,15 +50,11 @@ public class TicketPopUp : MonoBehaviour
         _TodayInt = (_Now.Year * 10000) + (_Now.Month * 100) + _Now.Day;
 
         int _AdNumber = PlayerPrefs.GetInt("AdReWardNumberKey");
-        // Reaching five rewards shows the off button and stores today as AdLastLoginKey.
+        // Five rewards show the off button. AdLastLoginKey holds the day of the last opening, so five
+        // counted on an earlier day are cleared.
         if(_AdNumber >= 5)
         {
             _OffButton.SetActive(true);
-
-            //ログインした日付を保存
-            _Now = System.DateTime.Now;
-            _LastLoginDay = (_Now.Year * 10000) + (_Now.Month * 100) + _Now.Day;
-            PlayerPrefs.SetInt("AdLastLoginKey", _TodayInt);
         }
 
         if (_LastLoginDay < _TodayInt && _AdNumber >= 5)
@@ -66,6 +62,11 @@ public class TicketPopUp : MonoBehaviour
             PlayerPrefs.SetInt("AdReWardNumberKey", 0);
             _OffButton.SetActive(false);
         }
+
+        //ログインした日付を保存
+        _Now = System.DateTime.Now;
+        _LastLoginDay = (_Now.Year * 10000) + (_Now.Month * 100) + _Now.Day;
+        PlayerPrefs.SetInt("AdLastLoginKey", _TodayInt);
         Debug.Log(_AdNumber);
     }
 

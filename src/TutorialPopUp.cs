@@ -58,8 +58,8 @@ public class TutorialPopUp : MonoBehaviour
     public void onLeftUIPush()
     {
         // Examples: from 1 this goes to 0.667, from 0.667 to about 0.334, and from values up to
-        // 0.334 to 0.
-        if (_Scrollbar.value <= 0.334f)
+        // 0.335 to 0.
+        if (_Scrollbar.value <= 0.335f)
         {
             DOTween.To(() => _Scrollbar.value, (num) => _Scrollbar.value = num, 0f, 0.5f);
         }

@@ -176,11 +176,16 @@ public class UpdateRanking : MonoBehaviour {
                     NameList.Add (name);
                 }
 
+                // Fewer than nine records leave the lower ranks blank, with a score of 0.
+                while (NameList.Count < 9) {
+                    NameList.Add ("");
+                    ScoreList.Add (0);
+                    AvatypeList.Add (0);
+                }
+
 
                 //順位1
                 string Hiscore1 = System.Convert.ToString (ScoreList [0]);
-                // Needs at least nine records. With fewer, ScoreList[8] and the indexes below it
-                // throw, and nothing is cached.
                 string Hiname1 = System.Convert.ToString (NameList [0]);
 
                 //順位2
@@ -264,10 +269,10 @@ public class UpdateRanking : MonoBehaviour {
                 //ランキング表示：テキスト
                 _RankingManager.onReRanking();
 
-                //スライダーを上昇させる
-                Slider.value += 0.01f;
-
             }
+
+            //スライダーを上昇させる
+            Slider.value = 1.0f;
         });
 
 
@@ -277,8 +282,8 @@ public class UpdateRanking : MonoBehaviour {
 
     //スライダーが上昇し終わったらパネルを非表示にする。
     void Update(){
-        // Adds 0.01 per frame, so from 0 the bar fills in about 100 frames. The panel's close time
-        // therefore depends on frame rate.
+        // Adds 0.01 per frame up to about 1. The end of the ranking read fills the bar, so the
+        // panel closes on the next frame.
         if(Slider.value <= 0.99f){
             Slider.value += 0.01f;
         }else if(Slider.value == 1.00f){

@@ -139,6 +139,49 @@ public class RankingTests : EngineTest
     }
 
     [Fact]
+    public void PressBeforeTheBarFillsStillLoadsTheBoardAndHidesThePanel()
+    {
+        Server();
+
+        Loader().onRanking();
+        Engine.Play(1.1f);
+        Assert.Equal("RankingScene", SceneManager.GetActiveScene().name);
+
+        UpdateRanking update = Updater(Board());
+        update.onRanking();
+        Engine.Play(1.1f);
+        Assert.False(update.Panel.activeSelf);
+    }
+
+    [Fact]
+    public void FewerThanNineRowsLeaveTheLowerRanksBlank()
+    {
+        for (int i = 1; i <= 3; i++)
+        {
+            NCMBObject row = new NCMBObject("HighScoreRanking");
+            row["UserName"] = "P" + i;
+            row["HighScore"] = 1100 - i * 100;
+            row.SaveAsync();
+        }
+        LoadRanking load = Loader();
+        Engine.Play(2f);
+        load.onRanking();
+        Engine.Play(1.1f);
+        Assert.Equal("RankingScene", SceneManager.GetActiveScene().name);
+        Assert.Equal("P3", PlayerPrefs.GetString("GetAllPlayerKey3"));
+        Assert.Equal("0", PlayerPrefs.GetString("GetAllScereKey4"));
+
+        UpdateRanking update = Updater(Board());
+        Engine.Play(2f);
+        update.onRanking();
+        Engine.Play(1.1f);
+        Assert.Equal("P3", names[2].GetComponent<Text>().text);
+        Assert.Equal("", names[8].GetComponent<Text>().text);
+        Assert.Equal("00000", scores[8].GetComponent<Text>().text);
+        Assert.False(update.Panel.activeSelf);
+    }
+
+    [Fact]
     public void UnknownPlayerNameChangesNoRow()
     {
         Server();

@@ -26,6 +26,9 @@ public class TitleTests : EngineTest
         Assert.True(second == null);
         Assert.Equal(CriAtomSource.Status.Playing, first.GetComponent<CriAtomSource>().status);
         Assert.Equal(0, PlayerPrefs.GetInt("TitleShopBgmKey"));
+
+        first.GetComponent<BgmTitle>().TitleBgmStop();
+        Assert.True(first == null);
     }
 
     [Fact]
@@ -293,6 +296,11 @@ public class TitleTests : EngineTest
         Assert.True(popUp.GetComponent<Animation>().IsPlaying("Dialog_Close@Animation"));
         Engine.Play(0.3f);
         Assert.False(popUp.activeSelf);
+
+        PlayerPrefs.SetInt("AdLastLoginKey", Today - 1);
+        ticket.onTicketButton();
+        Assert.Equal(0, PlayerPrefs.GetInt("AdReWardNumberKey"));
+        Assert.False(off.activeSelf);
     }
 
     [Fact]
