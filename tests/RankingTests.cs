@@ -37,11 +37,12 @@ public class RankingTests : EngineTest
     }
 
     /// <summary>
-    /// Ten rows of "HighScoreRanking": P1 has 1000, P2 900 ... P10 100; P8 wore outfit 2.
+    /// Ten rows (or the first few) of "HighScoreRanking": P1 has 1000, P2 900 ... P10 100; P8 wore
+    /// outfit 2.
     /// </summary>
-    static void Server()
+    static void Server(int count = 10)
     {
-        for (int i = 1; i <= 10; i++)
+        for (int i = 1; i <= count; i++)
         {
             NCMBObject row = new NCMBObject("HighScoreRanking");
             row["UserName"] = "P" + i;
@@ -156,13 +157,7 @@ public class RankingTests : EngineTest
     [Fact]
     public void FewerThanNineRowsLeaveTheLowerRanksBlank()
     {
-        for (int i = 1; i <= 3; i++)
-        {
-            NCMBObject row = new NCMBObject("HighScoreRanking");
-            row["UserName"] = "P" + i;
-            row["HighScore"] = 1100 - i * 100;
-            row.SaveAsync();
-        }
+        Server(3);
         LoadRanking load = Loader();
         Engine.Play(2f);
         load.onRanking();
