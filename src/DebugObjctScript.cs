@@ -32,7 +32,7 @@ public class DebugObjctScript : MonoBehaviour
         _FeverFadeScript = _Fade.GetComponent<FeverFadeScript>();
     }
 
-    void PrivateMethod01()
+    void StartFeverMode()
     {
         // SendMessage goes to each target's GameObject, so any component there with a method of
         // that name receives it. DontRequireReceiver keeps a missing method silent.
