@@ -101,12 +101,9 @@ public class UpdateRanking : MonoBehaviour {
                         //ハイスコアにゲームスコアを更新する
                     } else {
 
-                        //ハイスコアの値
-                        int HighScores = System.Convert.ToInt32 (obj["HighScore"]);;
-
                         // The record changes only on a strictly higher score. A tie keeps the old
                         // record and its outfit.
-                        if (PlayRanking > HighScores) {
+                        if (PlayRanking > HighScore) {
 
                             //ハイスコアを更新する
                             obj["HighScore"] = PlayRanking;
