@@ -64,8 +64,6 @@ public class TicketPopUp : MonoBehaviour
         }
 
         //ログインした日付を保存
-        _Now = System.DateTime.Now;
-        _LastLoginDay = (_Now.Year * 10000) + (_Now.Month * 100) + _Now.Day;
         PlayerPrefs.SetInt("AdLastLoginKey", _TodayInt);
         Debug.Log(_AdNumber);
     }
