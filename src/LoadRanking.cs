@@ -222,23 +222,23 @@ public class LoadRanking : MonoBehaviour
                     listAvaType.Add(0);
                 }
                 string setRanking1 = Convert.ToString(listHighScore[0]);        //ランキング
-                string setName1 = Convert.ToString(listName[0]);             //名前
+                string setName1 = listName[0];             //名前
                 string setRanking2 = Convert.ToString(listHighScore[1]);     //ランキング
-                string setName2 = Convert.ToString(listName[1]);             //名前
+                string setName2 = listName[1];             //名前
                 string setRanking3 = Convert.ToString(listHighScore[2]);     //ランキング
-                string setName3 = Convert.ToString(listName[2]);             //名前
+                string setName3 = listName[2];             //名前
                 string setRanking4 = Convert.ToString(listHighScore[3]);     //ランキング
-                string setName4 = Convert.ToString(listName[3]);             //名前
+                string setName4 = listName[3];             //名前
                 string setRanking5 = Convert.ToString(listHighScore[4]);     //ランキング
-                string setName5 = Convert.ToString(listName[4]);             //名前
+                string setName5 = listName[4];             //名前
                 string setRanking6 = Convert.ToString(listHighScore[5]);     //ランキング
-                string setName6 = Convert.ToString(listName[5]);             //名前
+                string setName6 = listName[5];             //名前
                 string setRanking7 = Convert.ToString(listHighScore[6]);     //ランキング
-                string setName7 = Convert.ToString(listName[6]);             //名前
+                string setName7 = listName[6];             //名前
                 string setRanking8 = Convert.ToString(listHighScore[7]);     //ランキング
-                string setName8 = Convert.ToString(listName[7]);             //名前
+                string setName8 = listName[7];             //名前
                 string setRanking9 = Convert.ToString(listHighScore[8]);     //ランキング
-                string setName9 = Convert.ToString(listName[8]);             //名前
+                string setName9 = listName[8];             //名前
 
                 //それぞれの値を端末に送る
                 UnityEngine.PlayerPrefs.SetString("GetAllScereKey1", setRanking1);

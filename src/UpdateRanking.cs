@@ -183,39 +183,39 @@ public class UpdateRanking : MonoBehaviour {
 
                 //順位1
                 string Hiscore1 = System.Convert.ToString (ScoreList [0]);
-                string Hiname1 = System.Convert.ToString (NameList [0]);
+                string Hiname1 = NameList [0];
 
                 //順位2
                 string Hiscore2 = System.Convert.ToString (ScoreList [1]);
-                string Hiname2 = System.Convert.ToString (NameList [1]);
+                string Hiname2 = NameList [1];
 
                 //順位3
                 string Hiscore3 = System.Convert.ToString (ScoreList [2]);
-                string Hiname3 = System.Convert.ToString (NameList [2]);
+                string Hiname3 = NameList [2];
 
                 //順位4
                 string Hiscore4 = System.Convert.ToString (ScoreList [3]);
-                string Hiname4 = System.Convert.ToString (NameList [3]);
+                string Hiname4 = NameList [3];
 
                 //順位5
                 string Hiscore5 = System.Convert.ToString (ScoreList [4]);
-                string Hiname5 = System.Convert.ToString (NameList [4]);
+                string Hiname5 = NameList [4];
 
                 //順位6
                 string Hiscore6 = System.Convert.ToString (ScoreList [5]);
-                string Hiname6 = System.Convert.ToString (NameList [5]);
+                string Hiname6 = NameList [5];
 
                 //順位7
                 string Hiscore7 = System.Convert.ToString (ScoreList [6]);
-                string Hiname7 = System.Convert.ToString (NameList [6]);
+                string Hiname7 = NameList [6];
 
                 //順位8
                 string Hiscore8 = System.Convert.ToString (ScoreList [7]);
-                string Hiname8 = System.Convert.ToString (NameList [7]);
+                string Hiname8 = NameList [7];
 
                 //順位9
                 string Hiscore9 = System.Convert.ToString (ScoreList [8]);
-                string Hiname9 = System.Convert.ToString (NameList [8]);
+                string Hiname9 = NameList [8];
 
 
 
