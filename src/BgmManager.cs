@@ -12,7 +12,7 @@ public class BgmManager : MonoBehaviour
         _adx = 0.3f;
         audio = GetComponent<CriAtomSource>();
         //※詳しくはこちらをどうぞ
-        //LinkLink https://www.criware.jp/ja/blog/story/23-blog.html
+        //https://www.criware.jp/ja/blog/story/23-blog.html
 
         audio.SetAisac("Any", 0.4f);
         audio.Play();

@@ -57,7 +57,7 @@ public class PopUpController : MonoBehaviour {
     private GameObject _PopUp01;
 
     /// <summary>
-    /// Serialized, but none of the methods shown here use it.
+    /// Serialized, but no method uses it.
     /// </summary>
     [SerializeField]
     [Header("【購入画面ポップアップ01】")]
